@@ -49,6 +49,7 @@ namespace Chk_Statetime_Query
         private ComboBox comboBox1;
 
         private string  gRole="";
+        private static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
         private System.ComponentModel.IContainer components = null;
         //构造函数
         public frmStatetime_Query()
@@ -551,6 +552,33 @@ namespace Chk_Statetime_Query
                     fstq.Rows[fstq.CurrentCell.RowIndex].Cells["Grant_Dt"].Value = "";
                 }
 
+            }
+        }
+
+        /// <summary>
+        /// Mono 的复选框单元格点击时只改编辑值（true/false），既不按 TrueValue/FalseValue 写值，
+        /// 也不引发 CurrentCellDirtyStateChanged：这里代它写入 Y/N 并如 .NET 一样进入上面的处理
+        /// </summary>
+        private void fstq_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (isMono && e.ColumnIndex == fstq.Columns["Grant_Flg"].Index && !fstq.CurrentCell.ReadOnly)
+            {
+                fstq.CancelEdit();
+                fstq.CurrentCell.Value = fstq.CurrentCell.Value.ToString() == "Y" ? "N" : "Y";
+                fstq_CurrentCellDirtyStateChanged(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Mono 只把 true/false 画成勾选与否：报告发放按 Y/N 画
+        /// </summary>
+        private void fstq_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (isMono && e.RowIndex >= 0 && e.ColumnIndex == fstq.Columns["Grant_Flg"].Index)
+            {
+                e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+                ControlPaint.DrawCheckBox(e.Graphics, e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2, 13, 13, "Y".Equals(e.Value) ? ButtonState.Checked : ButtonState.Normal);
+                e.Handled = true;
             }
         }
 
@@ -1061,6 +1089,8 @@ namespace Chk_Statetime_Query
             this.fstq.TabIndex = 1;
             this.fstq.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.fstq_CellClick);
             this.fstq.CurrentCellDirtyStateChanged += new System.EventHandler(this.fstq_CurrentCellDirtyStateChanged);
+            this.fstq.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.fstq_CellContentClick);
+            this.fstq.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.fstq_CellPainting);
             this.fstq.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.fstq_DataBindingComplete);
             // 
             // strtAge
