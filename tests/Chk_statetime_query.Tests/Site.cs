@@ -83,8 +83,8 @@ namespace Chk_statetime_query.Tests
                 OnModal = null;
                 act(modal);
             }
-            Form main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
-            if (OnRun != null && main != null)
+            Form main = OnRun == null ? null : Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+            if (main != null)
             {
                 Action<Form> act = OnRun;
                 OnRun = null;
