@@ -146,6 +146,8 @@ namespace Oracle.DataAccess.Client
     [SqliteFunction(Name = "TO_DATE", Arguments = 2, FuncType = FunctionType.Scalar)]
     internal class ToDate : SqliteFunction
     {
+        private static readonly string[] Parts = { "YYYY", "MM", "DD", "HH24", "MI", "SS" };
+
         public override object Invoke(object[] args)
         {
             MatchCollection nums = Regex.Matches(args[0] as string ?? "", @"\d+");
@@ -154,10 +156,10 @@ namespace Oracle.DataAccess.Client
                 return null;
             }
             int[] v = { 1, 1, 1, 0, 0, 0 };
-            MatchCollection fmt = Regex.Matches(((string)args[1]).ToUpper(), "YYYY|MM|DD|HH24|MI|SS");
+            MatchCollection fmt = Regex.Matches(((string)args[1]).ToUpper(), string.Join("|", Parts));
             for (int i = 0; i < fmt.Count && i < nums.Count; i++)
             {
-                v[Array.IndexOf(new[] { "YYYY", "MM", "DD", "HH24", "MI", "SS" }, fmt[i].Value)] = int.Parse(nums[i].Value);
+                v[Array.IndexOf(Parts, fmt[i].Value)] = int.Parse(nums[i].Value);
             }
             return new DateTime(v[0], v[1], v[2], v[3], v[4], v[5]).ToString("yyyy-MM-dd HH:mm:ss", OracleDate.Inv);
         }
