@@ -109,7 +109,7 @@ namespace Chk_Statetime_Query
 
            }
            //设置检查类型
-           if(!(cmbCheck_Type[comboBox1.SelectedIndex].StrCde=="-1"))
+           if(comboBox1.SelectedIndex>=0&&!(cmbCheck_Type[comboBox1.SelectedIndex].StrCde=="-1"))
            {
                bindList += "" + " and a.Chk_Cde='" + QuoteLiteral(cmbCheck_Type[comboBox1.SelectedIndex].StrCde) + "' " + "";
            }
@@ -420,8 +420,8 @@ namespace Chk_Statetime_Query
                 }
 
                 FindPatInfo(txtblhm.Text.Trim());
+                query_Click(null, new EventArgs());
             }
-            query_Click(null, new EventArgs());
         }
 
         protected override bool SaveData()
@@ -444,14 +444,14 @@ namespace Chk_Statetime_Query
 
                     if (dbAccess.ExecuteNonQuery(CommandType.Text, Sql) == -1)
                     {
-                        Global.BeginTrans();
+                        Global.RollbackTrans();
                         MessageBox.Show("更新业务主表报告发放状态失败！", "提示");
                         return false;
                     }
                 }
                 catch
                 {
-                    Global.BeginTrans();
+                    Global.RollbackTrans();
                     MessageBox.Show("更新业务主表报告发放状态失败！", "提示");
                     return false;
                 }
@@ -620,11 +620,7 @@ namespace Chk_Statetime_Query
 
             DataSet ds = Share.dbAccess.ExecuteDataset(CommandType.Text, strsql, "a");
             int mLoong = ds.Tables[0].Rows.Count;
-            if (mLoong > 0)
-            {
-
-                cmbCheck_Type = new Global.cbxData[mLoong + 1];
-            }
+            cmbCheck_Type = new Global.cbxData[mLoong + 1];
             comboBox1.Items.Clear();
             for (int i = 0; i <= mLoong; i++)
             {

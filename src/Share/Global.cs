@@ -30,14 +30,10 @@ namespace Share
         private static OracleTransaction trans;
 
         /// <summary>
-        /// 开始事务；已有事务未提交时先回滚它
+        /// 开始事务
         /// </summary>
         public static void BeginTrans()
         {
-            if (trans != null)
-            {
-                trans.Rollback();
-            }
             trans = dbAccess.Connection.BeginTransaction();
         }
 
@@ -47,6 +43,15 @@ namespace Share
         public static void CommitTrans()
         {
             trans.Commit();
+            trans = null;
+        }
+
+        /// <summary>
+        /// 回滚事务
+        /// </summary>
+        public static void RollbackTrans()
+        {
+            trans.Rollback();
             trans = null;
         }
 

@@ -65,6 +65,16 @@ namespace Chk_statetime_query.Tests
             typeof(frmStatetime_Query).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "S01" } });
             Assert.Equal(new object[] { "CT", "磁共振", "" }, items);
             Assert.Equal(2, selected);
+
+            // 没有检查种类的员工：只有空白一项
+            Run("insert into Chk_Staff values('S02','')");
+            OnRun = f =>
+            {
+                items = Get<ComboBox>(f, "comboBox1").Items.Cast<object>().ToArray();
+                f.Close();
+            };
+            typeof(frmStatetime_Query).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "S02" } });
+            Assert.Equal(new object[] { "" }, items);
         }
 
         [Fact]
@@ -113,6 +123,9 @@ namespace Chk_statetime_query.Tests
             Assert.Equal("A1", Query(form, "2026-11-01", "2026-11-30", "chkkd"));
             Get<ComboBox>(form, "comboBox1").SelectedIndex = 1;
             Assert.Equal("A2", Query(form, "2026-11-01", "2026-11-30", "chkkd"));
+            // 未选中任何一项（如手输了列表中没有的种类）：不按种类筛选
+            Get<ComboBox>(form, "comboBox1").SelectedIndex = -1;
+            Assert.Equal("A1,A2", Query(form, "2026-11-01", "2026-11-30", "chkkd"));
         }
 
         [Fact]
@@ -173,6 +186,9 @@ namespace Chk_statetime_query.Tests
 
             chart.Text = "";
             Assert.Equal("", Get<TextBox>(form, "txtbrxm").Text);
+            // 回车以外的键不查询
+            Raise(chart, "OnKeyPress", new KeyPressEventArgs('1'));
+            Assert.Equal(1, Get<DataGridView>(form, "fstq").RowCount);
         }
 
         [Fact]
@@ -231,7 +247,6 @@ namespace Chk_statetime_query.Tests
             Run("create trigger fail_A2 before update on CHK_HK_MST when new.Aply_No='A2' begin select raise(abort, 'locked'); end");
             Get<Button>(form, "butRev").PerformClick();
             Assert.Equal(new[] { "更新业务主表报告发放状态失败！" }, Shown);
-            Global.CommitTrans();
             Assert.Equal("N", Rows("select Grant_Flg from CHK_HK_MST where Aply_No='A1'")[0][0]);
         }
     }
