@@ -55,24 +55,21 @@ namespace Chk_statetime_query.Tests
             Global.g_UserId = "";
             object[] items = null;
             int selected = -1;
-            OnRun = f =>
+            Action<Form> readTypes = f =>
             {
                 ComboBox types = Get<ComboBox>(f, "comboBox1");
                 items = types.Items.Cast<object>().ToArray();
                 selected = types.SelectedIndex;
                 f.Close();
             };
+            OnRun = readTypes;
             typeof(frmStatetime_Query).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "S01" } });
             Assert.Equal(new object[] { "CT", "磁共振", "" }, items);
             Assert.Equal(2, selected);
 
             // 没有检查种类的员工：只有空白一项
             Run("insert into Chk_Staff values('S02','')");
-            OnRun = f =>
-            {
-                items = Get<ComboBox>(f, "comboBox1").Items.Cast<object>().ToArray();
-                f.Close();
-            };
+            OnRun = readTypes;
             typeof(frmStatetime_Query).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "S02" } });
             Assert.Equal(new object[] { "" }, items);
         }
