@@ -89,23 +89,23 @@ namespace Chk_Statetime_Query
            if(!string.IsNullOrEmpty(strtAge.Text.Trim())&&!string.IsNullOrEmpty(endAge.Text.Trim()))
            {
                int StartAge=0;
-               int Endage = 0;
+               int EndAge = 0;
                try
                {
                    StartAge=int.Parse(strtAge.Text.Trim());
-                   Endage = int.Parse(endAge.Text.Trim());
+                   EndAge = int.Parse(endAge.Text.Trim());
                }
                catch
                {
                    MessageBox.Show("开始年龄和结束年龄请输入有效整数！","提示");
                    return;
                }
-               if(StartAge>Endage)
+               if(StartAge>EndAge)
                {
                    MessageBox.Show("开始年龄不能大于结束年龄！","提示");
                    return;
                }
-               bindList += "" + " and ((MONTHS_BETWEEN(sysdate,b.birt_dt)/12) between " + StartAge + " and " + (Endage + 1) + ")" + "";
+               bindList += "" + " and ((MONTHS_BETWEEN(sysdate,b.birt_dt)/12) between " + StartAge + " and " + (EndAge + 1) + ")" + "";
 
            }
            //设置检查类型
@@ -117,11 +117,11 @@ namespace Chk_Statetime_Query
            if(chkkd.Checked||chkpc.Checked||chkbd.Checked
                         ||chkjc.Checked||chkbg.Checked||chksh.Checked)
            {
-               bool isFirst=false;
+               bool hasPrevious=false;
                bindList+="and (";
                if(chkkd.Checked)
                {
-                  if(isFirst)
+                  if(hasPrevious)
                   {
                       bindList += "" + " or a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                   }
@@ -129,11 +129,11 @@ namespace Chk_Statetime_Query
                   {
                        bindList += "" + " a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                   }
-                  isFirst = true;
+                  hasPrevious = true;
                } 
                if(chkpc.Checked)
                {
-                   if (isFirst)
+                   if (hasPrevious)
                    {
                        bindList += "" + " or to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
@@ -141,11 +141,11 @@ namespace Chk_Statetime_Query
                    {
                        bindList += "" + "  to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
-                   isFirst = true;
+                   hasPrevious = true;
                }
                if (chkbd.Checked)
                {
-                   if (isFirst)
+                   if (hasPrevious)
                    {
                        bindList += "" + " or  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
@@ -153,12 +153,12 @@ namespace Chk_Statetime_Query
                    {
                        bindList += "" + "  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
-                   isFirst = true;
+                   hasPrevious = true;
                }
 
                if (chkjc.Checked)
                {
-                   if (isFirst)
+                   if (hasPrevious)
                    {
                        bindList += "" + " or a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
@@ -166,12 +166,12 @@ namespace Chk_Statetime_Query
                    {
                        bindList += "" + " a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
-                   isFirst = true;
+                   hasPrevious = true;
                }
 
                if(chkbg.Checked)
                {
-                    if (isFirst)
+                    if (hasPrevious)
                    {
                        bindList += "" + " or a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
@@ -179,12 +179,12 @@ namespace Chk_Statetime_Query
                    {
                        bindList += "" + "  a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
-                   isFirst = true;
+                   hasPrevious = true;
                }
 
                if(chksh.Checked)
                {
-                   if (isFirst)
+                   if (hasPrevious)
                    {
                        bindList += "" + " or a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
@@ -192,7 +192,7 @@ namespace Chk_Statetime_Query
                    {
                        bindList += "" + " a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
                    }
-                   isFirst = true;
+                   hasPrevious = true;
 
                }
 
@@ -201,11 +201,11 @@ namespace Chk_Statetime_Query
            }
            
            bindList +=" Order By Aply_No";
-           DataSet BidListDs = dbAccess.ExecuteDataset(CommandType.Text, bindList, "A");
+           DataSet BindListDs = dbAccess.ExecuteDataset(CommandType.Text, bindList, "A");
            this.fstq.Rows.Clear();
-           this.fstq.DataSource =( BidListDs.Tables[0].DefaultView);
+           this.fstq.DataSource =( BindListDs.Tables[0].DefaultView);
            
-           BidListDs.Dispose();
+           BindListDs.Dispose();
 
            DataSet ds =dbAccess.ExecuteDataset(CommandType.Text,Sql,"a");
            for(int i=0;i<this.fstq.RowCount;i++)
@@ -261,7 +261,7 @@ namespace Chk_Statetime_Query
                 return strs[position];
         }
 
-        private void textBox1_DoubleClick(object sender, EventArgs e)
+        private void txtblhm_DoubleClick(object sender, EventArgs e)
         {
             FindPatInfo("");
         }
@@ -619,12 +619,12 @@ namespace Chk_Statetime_Query
             }
 
             DataSet ds = Share.dbAccess.ExecuteDataset(CommandType.Text, strsql, "a");
-            int mLoong = ds.Tables[0].Rows.Count;
-            cmbCheck_Type = new Global.cbxData[mLoong + 1];
+            int mCount = ds.Tables[0].Rows.Count;
+            cmbCheck_Type = new Global.cbxData[mCount + 1];
             comboBox1.Items.Clear();
-            for (int i = 0; i <= mLoong; i++)
+            for (int i = 0; i <= mCount; i++)
             {
-                if (i != mLoong)
+                if (i != mCount)
                 {
                     cmbCheck_Type[i].StrCde = ds.Tables[0].Rows[i]["Dict_Cde"].ToString();
                     cmbCheck_Type[i].Name = ds.Tables[0].Rows[i]["Dict_Value"].ToString();
@@ -638,9 +638,9 @@ namespace Chk_Statetime_Query
                 }
             }
 
-            if (mLoong > 0)
+            if (mCount > 0)
             {
-                comboBox1.SelectedIndex = mLoong;
+                comboBox1.SelectedIndex = mCount;
             }
             ds.Dispose();
         }
@@ -967,7 +967,7 @@ namespace Chk_Statetime_Query
             this.txtblhm.Name = "txtblhm";
             this.txtblhm.Size = new System.Drawing.Size(108, 21);
             this.txtblhm.TabIndex = 1;
-            this.txtblhm.DoubleClick += new System.EventHandler(this.textBox1_DoubleClick);
+            this.txtblhm.DoubleClick += new System.EventHandler(this.txtblhm_DoubleClick);
             this.txtblhm.TextChanged += new System.EventHandler(this.txtblhm_TextChanged);
             this.txtblhm.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtblhm_KeyPress);
             // 
