@@ -105,15 +105,14 @@ namespace Chk_Statetime_Query
                    MessageBox.Show("开始年龄不能大于结束年龄！","提示");
                    return;
                }
-               bindList += "" + " and ((MONTHS_BETWEEN(sysdate,b.birt_dt)/12) between " + StartAge + " and " + (EndAge + 1) + ")" + "";
+               bindList += " and ((MONTHS_BETWEEN(sysdate,b.birt_dt)/12) between " + StartAge + " and " + (EndAge + 1) + ")";
 
            }
            //设置检查类型
            if(comboBox1.SelectedIndex>=0&&!(cmbCheck_Type[comboBox1.SelectedIndex].StrCde=="-1"))
            {
-               bindList += "" + " and a.Chk_Cde='" + QuoteLiteral(cmbCheck_Type[comboBox1.SelectedIndex].StrCde) + "' " + "";
+               bindList += " and a.Chk_Cde='" + QuoteLiteral(cmbCheck_Type[comboBox1.SelectedIndex].StrCde) + "' ";
            }
-           List<String> accno = new List<string>();
            if(chkkd.Checked||chkpc.Checked||chkbd.Checked
                         ||chkjc.Checked||chkbg.Checked||chksh.Checked)
            {
@@ -123,11 +122,11 @@ namespace Chk_Statetime_Query
                {
                   if(hasPrevious)
                   {
-                      bindList += "" + " or a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                      bindList += " or a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                   }
                   else
                   {
-                       bindList += "" + " a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " a.open_ord_time between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                   }
                   hasPrevious = true;
                } 
@@ -135,11 +134,11 @@ namespace Chk_Statetime_Query
                {
                    if (hasPrevious)
                    {
-                       bindList += "" + " or to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " or to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    else
                    {
-                       bindList += "" + "  to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += "  to_date(a.Chk_Dt_C,'YYYY-MM-DD') between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    hasPrevious = true;
                }
@@ -147,11 +146,11 @@ namespace Chk_Statetime_Query
                {
                    if (hasPrevious)
                    {
-                       bindList += "" + " or  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " or  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    else
                    {
-                       bindList += "" + "  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += "  a.ARR_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    hasPrevious = true;
                }
@@ -160,11 +159,11 @@ namespace Chk_Statetime_Query
                {
                    if (hasPrevious)
                    {
-                       bindList += "" + " or a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " or a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    else
                    {
-                       bindList += "" + " a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " a.CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    hasPrevious = true;
                }
@@ -173,11 +172,11 @@ namespace Chk_Statetime_Query
                {
                     if (hasPrevious)
                    {
-                       bindList += "" + " or a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " or a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    else
                    {
-                       bindList += "" + "  a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += "  a.REPT_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    hasPrevious = true;
                }
@@ -186,11 +185,11 @@ namespace Chk_Statetime_Query
                {
                    if (hasPrevious)
                    {
-                       bindList += "" + " or a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " or a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    else
                    {
-                       bindList += "" + " a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') " + "";
+                       bindList += " a.REPT_CHK_DT between to_date('" + stsT.Value.ToShortDateString() + "','YYYY-MM-DD') and to_date('" + endT.Value.AddDays(1).ToShortDateString() + "','YYYY-MM-DD') ";
                    }
                    hasPrevious = true;
 
@@ -203,7 +202,7 @@ namespace Chk_Statetime_Query
            bindList +=" Order By Aply_No";
            DataSet BindListDs = dbAccess.ExecuteDataset(CommandType.Text, bindList, "A");
            this.fstq.Rows.Clear();
-           this.fstq.DataSource =( BindListDs.Tables[0].DefaultView);
+           this.fstq.DataSource = BindListDs.Tables[0].DefaultView;
            
            BindListDs.Dispose();
 
