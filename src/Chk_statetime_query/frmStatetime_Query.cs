@@ -237,6 +237,11 @@ namespace Chk_Statetime_Query
 
         }
 
+        private static string QuoteLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
         /// <summary>
         /// 获取字符串值
         /// </summary>
@@ -244,11 +249,6 @@ namespace Chk_Statetime_Query
         /// <param name="spli_str">分割符</param>
         /// <param name="position">下标</param>
         /// <returns></returns>
-        private static string QuoteLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private string getString(string inputs,string spli_str,int position)
         {
             string[] strs=inputs.Split(new string[]{spli_str},StringSplitOptions.None);
